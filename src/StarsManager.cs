@@ -17,7 +17,7 @@ public class StarsManager : MonoBehaviour
         _stageManager = FindObjectOfType<StageManager>();
 
         // Mengambil jumlah bintang tertinggi yang telah tersimpan di PlayerPrefs
-        highestStarsCount = PlayerPrefs.GetInt("HighestStarsCount", 0);
+        highestStarsCount = PlayerPrefs.GetInt("HighestStarsCount" + currentStageIndex, 0);
     }
 
     public void Update()
@@ -57,7 +57,7 @@ public class StarsManager : MonoBehaviour
         {
             highestStarsCount = activeStarsCount;
             // Simpan jumlah bintang tertinggi
-            PlayerPrefs.SetInt("HighestStarsCount", highestStarsCount);
+            PlayerPrefs.SetInt("HighestStarsCount" + currentStageIndex, highestStarsCount);
             PlayerPrefs.Save();
 
         }

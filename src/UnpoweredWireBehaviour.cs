@@ -35,7 +35,7 @@ public class UnpoweredWireBehaviour : MonoBehaviour
 
     void OnTriggerExit2D(Collider2D collision)
     {
-        if (collision.GetComponent<PowerWireStats>())
+        if (collision.GetComponent<PowerWireStats>() && collision.GetComponent<PowerWireStats>().objectColor == unpowerWireS.objectColor)
         {
             collision.GetComponent<PowerWireStats>().connected = false;
             unpowerWireS.connected = false;

@@ -60,8 +60,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
 
-        public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
-
         // Memanggil pesan Unity (Awake, Start, Update, OnTriggerEnter2D, ...) bila skrip memilikinya
         internal void Call(string method, object value)
         {

@@ -20,7 +20,7 @@ namespace UnityEngine
         // Komponen pertama bertipe T pada objek yang aktif
         public static T FindObjectOfType<T>() where T : Object
         {
-            return GameObject.scene.Where(go => go.activeSelf).SelectMany(go => go.components).OfType<T>().FirstOrDefault();
+            return GameObject.activeComponents.OfType<T>().FirstOrDefault();
         }
 
         // Salinan prefab beserta salinan komponennya, di posisi tertentu
@@ -85,6 +85,7 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> scene = new List<GameObject>();
         internal readonly List<Component> components = new List<Component>();
+        internal static IEnumerable<Component> activeComponents => scene.Where(go => go.activeSelf).SelectMany(go => go.components);
 
         public string tag = "Untagged";
         public bool activeSelf { get; private set; } = true;
@@ -225,7 +226,7 @@ namespace UnityEngine
         public static void Frame(float seconds = 0.02f)
         {
             Time.deltaTime = seconds * Time.timeScale;
-            var all = GameObject.scene.Where(go => go.activeSelf).SelectMany(go => go.components).ToList();
+            var all = GameObject.activeComponents.ToList();
             foreach (var c in all.Where(c => !c.started && Alive(c)))
             {
                 c.started = true;

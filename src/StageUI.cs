@@ -69,20 +69,20 @@ public class StageUI : MonoBehaviour
             stage2Button.gameObject.SetActive(true);
             stage2HighScoreText.gameObject.SetActive(true);
             stage2HighScoreText.text = "Score: " + _stageManager.GetStageScore(3).ToString();
-            int stage3ScoreStar = _stageManager.GetStageScore(3);
-            if(stage3ScoreStar == 3)
+            int stage2ScoreStar = _stageManager.GetStageScore(3);
+            if(stage2ScoreStar == 3)
             {
                 Bintang1Level2.gameObject.SetActive(true);
                 Bintang2Level2.gameObject.SetActive(true);
                 Bintang3Level2.gameObject.SetActive(true);
             }
-            else if(stage3ScoreStar == 2)
+            else if(stage2ScoreStar == 2)
             {
                 Bintang1Level2.gameObject.SetActive(true);
                 Bintang2Level2.gameObject.SetActive(true);
                 Bintang3Level2.gameObject.SetActive(false);
             }
-            else if(stage3ScoreStar == 1)
+            else if(stage2ScoreStar == 1)
             {
                 Bintang1Level2.gameObject.SetActive(true);
                 Bintang2Level2.gameObject.SetActive(false);
